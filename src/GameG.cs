@@ -1,0 +1,74 @@
+using UnityEngine;
+using System.Xml;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+using System.IO;
+
+/// <summary>
+/// Starts analytics and makes sure the settings file exists before other scripts read it.
+/// </summary>
+public class GameG : MonoBehaviour
+{
+
+	void Start()
+	{
+		Umeng.Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", "taptap");
+		xmlXCreate();
+	}
+
+	public void xmlXCreate()
+	{
+		string path = "/XCoode";
+		string xmlPath = Application.dataPath + path;//读取路径
+
+
+
+
+		// Android stores the file under persistentDataPath with an .xml extension. Elsewhere it
+		// sits under dataPath with no extension.
+		if (Application.platform == RuntimePlatform.Android)
+		{
+			xmlPath = Application.persistentDataPath + path + ".xml";
+		}
+		if (!File.Exists(xmlPath))
+		{
+			// Defaults: ID 0 makes Yin_D show the tutorial, Isp 1 turns background music on, and
+			// Isy 1 turns sound effects on.
+			XmlDocument xmlDoc = new XmlDocument();
+			XmlDeclaration xmlDec = xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null);
+			xmlDoc.AppendChild(xmlDec);
+
+			XmlElement xmlElem = xmlDoc.CreateElement("Xs");
+			xmlDoc.AppendChild(xmlElem);
+
+			XmlElement xx = xmlDoc.CreateElement("x1");
+			xmlElem.AppendChild(xx);
+			XmlElement yy = xmlDoc.CreateElement("ID");
+			yy.InnerText = "0";
+			xx.AppendChild(yy);
+
+			XmlElement zz = xmlDoc.CreateElement("Isp");
+			zz.InnerText = "1";
+			xx.AppendChild(zz);
+
+
+
+			XmlElement cc = xmlDoc.CreateElement("Isy");
+			cc.InnerText = "1";
+			xx.AppendChild(cc);
+
+
+			xmlDoc.Save(xmlPath);
+			XmlHeroU._instanceXmeHeroU.XmlxRead();
+		}
+	}
+
+	void Update()
+	{
+		// On Android the back key arrives as Escape, so back quits the app.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.Quit();
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+
+
+/// <summary>
+/// Empty component with no behaviour of its own.
+/// </summary>
+public class MusicZ : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+}

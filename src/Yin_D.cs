@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+
+public class Yin_D : MonoBehaviour
+{
+	void Start()
+	{
+		S();
+	}
+
+	public void S()
+	{
+		// ID 0 means the tutorial is still due. It freezes the ball and sets IsInv, which holds
+		// off the speed ramp and the AccD boost start.
+		if (XmlHeroU._instanceXmeHeroU.arrXs[0].ID == 0)
+		{
+			GameObject o = Resources.Load("Yin_D") as GameObject;
+			GameObject o2 = GameObject.Instantiate(o);
+			o2.transform.parent = this.gameObject.transform;
+			o2.transform.localPosition = new Vector3(0, 0, 0);
+			o2.transform.localScale = new Vector3(1, 1, 1);
+			MoveM.MoveS = 0f;
+			MoveM._instanceMoveM.IsInv = true;
+		}
+
+	}
+}
