@@ -26,6 +26,8 @@ public class MoveM : MonoBehaviour
 	public int color;
 	public int move_Num = 0;
 
+	public int bg_Num = 1;
+
 
 
 	public float num1 = 1;
@@ -212,6 +214,12 @@ public class MoveM : MonoBehaviour
 		if (ISLR == true)
 		{
 			this.gameObject.transform.localPosition += new Vector3(0, MoveS, 0);
+			//每过 1300 抬起身后的背景
+			if (this.gameObject.transform.localPosition.y > 1300 * bg_Num)
+			{
+				BGMoveM._instanceBGU.B_move(bg_Num);
+				bg_Num++;
+			}
 		}
 
 
