@@ -30,8 +30,8 @@ public class MoveM : MonoBehaviour
 
 
 
-	public float num1 = 1;
-	public float num2 = 1;
+	public float num1 = 0;
+	public float num2 = 0;
 
 	public bool ISLR = true;
 
