@@ -119,7 +119,7 @@ public class XmlHeroU : MonoBehaviour {
 		XmlNodeList xsRoot=Root[0].ChildNodes;
 
 		xsRoot[1].InnerText =(ii)+"";
-		arrXs [0].Isp = 1;
+		arrXs [0].Isp = ii;
 
 		xmlDoc.Save (path);
 	}
@@ -149,7 +149,7 @@ public class XmlHeroU : MonoBehaviour {
 		XmlNodeList xsRoot=Root[0].ChildNodes;
 
 		xsRoot[2].InnerText = (ii)+"";
-		arrXs [0].Isy = 1;
+		arrXs [0].Isy = ii;
 
 		xmlDoc.Save (path);
 	}
