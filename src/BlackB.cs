@@ -70,11 +70,13 @@ public class BlackB : MonoBehaviour
 	{
 
 		this.gameObject.transform.localPosition -= new Vector3(0, 10, 0);
-		// Below y = -600 the block is moved 1000 units sideways instead of being destroyed.
+		// Below y = -600 the block is moved 1000 units sideways once, instead of being destroyed,
+		// and its invokes stop.
 		if (this.gameObject.transform.localPosition.y < -600)
 		{
 			bb1.gameObject.SetActive(false);
 			this.gameObject.transform.localPosition += new Vector3(1000, 0, 0);
+			CancelInvoke();
 
 		}
 

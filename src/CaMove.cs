@@ -80,14 +80,14 @@ public class CaMove : MonoBehaviour {
 	{
 		if (y_Num == 0) {
 			
-			gameObject.transform.localRotation = new Quaternion (0f, 0f, 3f, 0f);
+			gameObject.transform.localRotation = Quaternion.Euler (new Vector3 (0f, 0f, 3f));
 			y_Num ++;
 
 		} else if (y_Num == 1) {
-			gameObject.transform.localRotation = new Quaternion (0f, 0f, 0f, 0f);
+			gameObject.transform.localRotation = Quaternion.identity;
 			y_Num++;
 		} else if (y_Num == 2) {
-			gameObject.transform.localRotation = new Quaternion (0f, 0f, -3f, 0f);
+			gameObject.transform.localRotation = Quaternion.Euler (new Vector3 (0f, 0f, -3f));
 			y_Num = 0;
 		}	
 	}

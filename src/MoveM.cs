@@ -235,6 +235,7 @@ public class MoveM : MonoBehaviour
 		// rather than at its end.
 		if (num1 == 7)
 		{
+			this.gameObject.GetComponent<UISprite>().spriteName = "R";
 			this.gameObject.GetComponent<TrailRenderer>().material = RRR;
 
 			color = 1;
@@ -273,6 +274,9 @@ public class MoveM : MonoBehaviour
 
 	public void Acc()
 	{
+		// A boost already running (IsInv) is not started again
+		if (IsInv == true)
+			return;
 		GMusicZ._instanceGMU.showM(2);
 		// Example timing: call 1 saves the speed and sets 4. Call 4 (3 s later) restores it. Call
 		// 5 clears IsInv. That gives about 3 s fast, then 1 s at normal speed still protected.

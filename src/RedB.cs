@@ -59,7 +59,7 @@ public class RedB : MonoBehaviour {
 		num_S++;
 		ppz.gameObject.SetActive (true);
 		bb1.gameObject.SetActive (true);
-		bb1.GetComponent<UISprite> ().spriteName = arrBz[2];
+		bb1.GetComponent<UISprite> ().spriteName = arrBz[num];
 
 
 		num++;
@@ -78,6 +78,7 @@ public class RedB : MonoBehaviour {
 
 			bb1.gameObject.SetActive (false);
 			gameObject.transform.localPosition += new Vector3 (1000f, 0f, 0f);
+			CancelInvoke ();
 		}
 	}
 }

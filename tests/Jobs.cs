@@ -107,7 +107,7 @@ public class Jobs
 		Assert.StartsWith("bb", b.transform.Find("bbz").gameObject.GetComponent<UISprite>().spriteName);
 		Assert.True(b.transform.localPosition.y < Play.Ball.localPosition.y - 200);
 		Play.Do("wait 1");
-		Assert.True(b.transform.localPosition.x > 1000);
+		Assert.Equal(700f, b.transform.localPosition.x);
 	}
 
 	[Fact]
@@ -263,7 +263,10 @@ public class Jobs
 		Play.Do("send Camera StartXj", "send ball StartBall", "send Camera DD", "send Menu B_move 2", "wait 2");
 		Assert.True(Play.Get("ball").transform.localPosition.y > 400);
 		Assert.True(Play.Get("XX").transform.localPosition.y < -500);
-		Assert.Equal(3f, Play.Get("Camera").transform.localRotation.z);
+		Quaternion r = Play.Get("Camera").transform.localRotation;
+		Assert.Equal((0.0262f, 0.9997f), ((float)System.Math.Round(r.z, 4), (float)System.Math.Round(r.w, 4)));
+		Play.Do("send Camera DD");
+		Assert.Equal(1f, Play.Get("Camera").transform.localRotation.w);
 		Assert.Equal(5200f, Play.Get("bg2").transform.localPosition.y);
 		Play.Do("wait 2");
 		Assert.True(Play.Get("Camera").transform.localPosition.y > 200);

@@ -81,7 +81,9 @@ public class Rules
 		Play.Do("key D");
 		Assert.Equal((4f, true, 0.1f), (MoveM.MoveS, MoveM._instanceMoveM.IsInv, MoveM._instanceMoveM.trail.time));
 		Assert.True(Play.Get<AudioSource>("MJ").isPlaying);
-		Play.Do("wait 3");
+		Play.Do("wait 1.5", "key D", "wait 1.4");
+		Assert.Equal(4f, MoveM.MoveS);
+		Play.Do("wait 0.1");
 		Assert.Equal((0.8f, true), (MoveM.MoveS, MoveM._instanceMoveM.IsInv));
 		GameObject b = Play.Block("Red", -300);
 		Play.Do("wait 0.5");

@@ -183,5 +183,10 @@ namespace UnityEngine
 		{
 			Engine.invokes.RemoveAll(p => p.target == this && p.method == methodName);
 		}
+
+		public void CancelInvoke()
+		{
+			Engine.invokes.RemoveAll(p => p.target == this);
+		}
 	}
 }
