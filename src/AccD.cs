@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Boost meter: children A1 to A78 light one per 0.1 s tick while Z_Num holds queued steps.

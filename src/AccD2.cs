@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Second meter with the same fill rule as AccD. When full it only resets and never starts the

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Three background panels are reused in turn. B_move(i) picks one by i % 3, lifts it 3900 units

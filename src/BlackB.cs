@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Black block: D() splits its sprites apart, starts a three-frame explosion and slides the block

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Sound hub. showM codes: 0 button, 1 block hit, 2 boost start, 3 boost end. All are gated by isy

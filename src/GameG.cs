@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Xml;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 using System.IO;
 
 /// <summary>

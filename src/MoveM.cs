@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Player ball: climbs by MoveS per call of M, and taps swing it between x = -300 and +300. Colour

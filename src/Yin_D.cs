@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 public class Yin_D : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using System.Xml.Serialization;
 
 /// <summary>
 /// Tutorial driven by m (1 to 3). Each tap on A advances a step. TU, TU2 and TU3 are the step

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.Serialization;
 using UnityEngine.SceneManagement;
 
 public class mainFen : MonoBehaviour {
