@@ -37,7 +37,7 @@ public class DH : MonoBehaviour {
 	//启动
 	public void StartQW()
 	{
-		InvokeRepeating ("QW", 0f, 1 * 0.001f);
+		InvokeRepeating ("QW", 0f, 0.001f);
 	}
 
 	//飞船启动

@@ -97,14 +97,14 @@ public class MoveM : MonoBehaviour
 					MoveS += 0.1f;
 					e++;
 				}
-				else if (Mathf.Abs((MoveS - 1.1f)) < 0.05f)
+				else if (Mathf.Abs(MoveS - 1.1f) < 0.05f)
 				{
 					MoveS += 0.1f;
 					e = 1;
 					ZS = 6;
 					move_Num = 0;
 				}
-				else if (Mathf.Abs((MoveS - 1.3f)) < 0.05f)
+				else if (Mathf.Abs(MoveS - 1.3f) < 0.05f)
 				{
 					move_Num = 0;
 					ZS = 30;

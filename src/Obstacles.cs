@@ -61,18 +61,18 @@ public class Obstacles : MonoBehaviour {
 				{
 					if (RanRB() == 1)
 					{
-						P = Instantiate(redP) as GameObject;
+						P = Instantiate(redP);
 						IsR = true;
 					}
 					else {
-						P = Instantiate(redPL) as GameObject;
+						P = Instantiate(redPL);
 						x = -300;
 						IsRL = true;
 						IsR = false;
 					}
 				}
 				else {
-					P = Instantiate(redP) as GameObject;
+					P = Instantiate(redP);
 					IsR = true;
 				}
 
@@ -84,11 +84,11 @@ public class Obstacles : MonoBehaviour {
 				{
 					if (RanRB() == 1)
 					{
-						P = Instantiate(redPL) as GameObject;
+						P = Instantiate(redPL);
 						IsRL = true;
 					}
 					else {
-						P = Instantiate(redP) as GameObject;
+						P = Instantiate(redP);
 						x = 300;
 						IsR = true;
 						IsRL = false;
@@ -96,7 +96,7 @@ public class Obstacles : MonoBehaviour {
 				}
 				//左边一定可以是深色
 				else {
-					P = Instantiate(redPL) as GameObject;
+					P = Instantiate(redPL);
 					IsRL = true;
 				}
 
@@ -139,12 +139,12 @@ public class Obstacles : MonoBehaviour {
 					
 					if (RanRB() == 1)
 					{
-						P = Instantiate(blackPR) as GameObject;
+						P = Instantiate(blackPR);
 						IsR1 = true;
 					}
 					else {
 
-						P = Instantiate(blackP) as GameObject;
+						P = Instantiate(blackP);
 						x = -300;
 						IsRL1 = true;
 						IsR1 = false;
@@ -152,7 +152,7 @@ public class Obstacles : MonoBehaviour {
 						
 				}
 				else {
-					P = Instantiate(blackPR) as GameObject;
+					P = Instantiate(blackPR);
 					IsR1 = true;
 				}
 
@@ -163,18 +163,18 @@ public class Obstacles : MonoBehaviour {
 				{
 					if (RanRB() == 1)
 					{
-						P = Instantiate(blackP) as GameObject;
+						P = Instantiate(blackP);
 						IsRL1 = true;
 					}
 					else {
-						P = Instantiate(blackPR) as GameObject;
+						P = Instantiate(blackPR);
 						x = 300;
 						IsR1 = true;
 						IsRL1 = false;
 					}
 				}
 				else {
-					P = Instantiate(blackP) as GameObject;
+					P = Instantiate(blackP);
 					IsRL1 = true;
 				}
 
@@ -217,11 +217,11 @@ public class Obstacles : MonoBehaviour {
 
 			if (x == 300)
 			{
-				P = Instantiate(redP) as GameObject;
+				P = Instantiate(redP);
 
 			}
 			else {
-				P = Instantiate(redPL) as GameObject;
+				P = Instantiate(redPL);
 			}
 
 			P.transform.parent = s;
@@ -256,12 +256,12 @@ public class Obstacles : MonoBehaviour {
 			if (x == 300)
 			{
 
-				P = Instantiate(blackPR) as GameObject;
+				P = Instantiate(blackPR);
 
 			}
 			else {
 
-				P = Instantiate(blackP) as GameObject;
+				P = Instantiate(blackP);
 
 			}
 

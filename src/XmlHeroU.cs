@@ -34,7 +34,7 @@ public class XmlHeroU : MonoBehaviour {
 	{
 		string _xmlPath = "/XCoode";
 
-		string path = (Application.dataPath + _xmlPath);
+		string path = Application.dataPath + _xmlPath;
 		//安卓路径不同
 		if (Application.platform == RuntimePlatform.Android)//可读写 
 		{
@@ -70,7 +70,7 @@ public class XmlHeroU : MonoBehaviour {
 	{
 		string _xmlPath = "/XCoode";
 
-		string path = (Application.dataPath + _xmlPath);
+		string path = Application.dataPath + _xmlPath;
 		//安卓路径不同
 		if (Application.platform == RuntimePlatform.Android)//可读写 
 		{
@@ -89,7 +89,7 @@ public class XmlHeroU : MonoBehaviour {
 		//选择子样子文件
 		XmlNodeList xsRoot=Root[0].ChildNodes;
 
-		xsRoot[0].InnerText =(1)+"";
+		xsRoot[0].InnerText = "1";
 		arrXs [0].ID = 1;
 
 		xmlDoc.Save (path);
@@ -99,7 +99,7 @@ public class XmlHeroU : MonoBehaviour {
 	{
 		string _xmlPath = "/XCoode";
 
-		string path = (Application.dataPath + _xmlPath);
+		string path = Application.dataPath + _xmlPath;
 		//安卓路径不同
 		if (Application.platform == RuntimePlatform.Android)//可读写 
 		{
@@ -118,7 +118,7 @@ public class XmlHeroU : MonoBehaviour {
 		//选择子样子文件
 		XmlNodeList xsRoot=Root[0].ChildNodes;
 
-		xsRoot[1].InnerText =(ii)+"";
+		xsRoot[1].InnerText = ii + "";
 		arrXs [0].Isp = ii;
 
 		xmlDoc.Save (path);
@@ -129,7 +129,7 @@ public class XmlHeroU : MonoBehaviour {
 	{
 		string _xmlPath = "/XCoode";
 
-		string path = (Application.dataPath + _xmlPath);
+		string path = Application.dataPath + _xmlPath;
 		//安卓路径不同
 		if (Application.platform == RuntimePlatform.Android)//可读写 
 		{
@@ -148,7 +148,7 @@ public class XmlHeroU : MonoBehaviour {
 		//选择子样子文件
 		XmlNodeList xsRoot=Root[0].ChildNodes;
 
-		xsRoot[2].InnerText = (ii)+"";
+		xsRoot[2].InnerText = ii + "";
 		arrXs [0].Isy = ii;
 
 		xmlDoc.Save (path);

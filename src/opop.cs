@@ -20,7 +20,7 @@ public class opop : MonoBehaviour {
 
 		if(perfab)
 		{
-			G = GameObject.Instantiate(perfab , gameObject.transform.position , rotation) as GameObject;
+			G = GameObject.Instantiate(perfab , gameObject.transform.position , rotation);
 			//初始化不激活
 			G.SetActive(false);
 			G.transform.Find("bbz").gameObject.SetActive (false);
@@ -47,7 +47,7 @@ public class opop : MonoBehaviour {
 			UnActiveGArr.RemoveAt(0);
 		}
 		else {
-			g = GameObject.Instantiate(perfabG , gameObject.transform.position , rotation) as GameObject;
+			g = GameObject.Instantiate(perfabG , gameObject.transform.position , rotation);
 		}
 		g.transform.position = gameObject.transform.position;
 		g.transform.rotation = rotation;

@@ -19,7 +19,7 @@ public class pools : MonoBehaviour {
 			opop pool = poolArr[i];
 			for(int j = 0; j < pool.IvperfetNum; j++)
 			{
-				GameObject G = pool.PerfetLoad(pool.perfabG , gameObject.transform.position , Quaternion.identity) as GameObject;
+				GameObject G = pool.PerfetLoad(pool.perfabG , gameObject.transform.position , Quaternion.identity);
 				G.transform.parent = pool.transform;
 			}
 		}
