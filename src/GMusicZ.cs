@@ -51,19 +51,19 @@ public class GMusicZ : MonoBehaviour
 
 	public void show()
 	{
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 1)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 1)
 		{
 			Mbg.Play();
 		}
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 0)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 0)
 		{
 			Mbg.Stop();
 		}
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isy == 1)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isy == 1)
 		{
 			isy = true;
 		}
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isy == 0)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isy == 0)
 		{
 			isy = false;
 		}

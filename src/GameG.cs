@@ -39,25 +39,25 @@ public class GameG : MonoBehaviour
 			XmlElement xmlElem = xmlDoc.CreateElement("Xs");
 			xmlDoc.AppendChild(xmlElem);
 
-			XmlElement xx = xmlDoc.CreateElement("x1");
-			xmlElem.AppendChild(xx);
-			XmlElement yy = xmlDoc.CreateElement("ID");
-			yy.InnerText = "0";
-			xx.AppendChild(yy);
+			XmlElement x1Elem = xmlDoc.CreateElement("x1");
+			xmlElem.AppendChild(x1Elem);
+			XmlElement idElem = xmlDoc.CreateElement("ID");
+			idElem.InnerText = "0";
+			x1Elem.AppendChild(idElem);
 
-			XmlElement zz = xmlDoc.CreateElement("Isp");
-			zz.InnerText = "1";
-			xx.AppendChild(zz);
+			XmlElement ispElem = xmlDoc.CreateElement("Isp");
+			ispElem.InnerText = "1";
+			x1Elem.AppendChild(ispElem);
 
 
 
-			XmlElement cc = xmlDoc.CreateElement("Isy");
-			cc.InnerText = "1";
-			xx.AppendChild(cc);
+			XmlElement isyElem = xmlDoc.CreateElement("Isy");
+			isyElem.InnerText = "1";
+			x1Elem.AppendChild(isyElem);
 
 
 			xmlDoc.Save(xmlPath);
-			XmlHeroU._instanceXmeHeroU.XmlxRead();
+			XmlHeroU._instanceXmlHeroU.XmlxRead();
 		}
 	}
 

@@ -341,11 +341,11 @@ public class MoveM : MonoBehaviour
 			}
 			else
 			{
-				GameObject o = Resources.Load("mainUI") as GameObject;
-				GameObject o2 = GameObject.Instantiate(o);
-				o2.transform.parent = uiRoot.transform;
-				o2.transform.localScale = new Vector3(1, 1, 1);
-				o2.transform.localPosition = new Vector3(0, 80, 0);
+				GameObject prefab = Resources.Load("mainUI") as GameObject;
+				GameObject clone = GameObject.Instantiate(prefab);
+				clone.transform.parent = uiRoot.transform;
+				clone.transform.localScale = new Vector3(1, 1, 1);
+				clone.transform.localPosition = new Vector3(0, 80, 0);
 
 
 
@@ -388,11 +388,11 @@ public class MoveM : MonoBehaviour
 			}
 			else
 			{
-				GameObject o = Resources.Load("mainUI") as GameObject;
-				GameObject o2 = GameObject.Instantiate(o);
-				o2.transform.parent = uiRoot.transform;
-				o2.transform.localScale = new Vector3(1, 1, 1);
-				o2.transform.localPosition = new Vector3(0, 80, 0);
+				GameObject prefab = Resources.Load("mainUI") as GameObject;
+				GameObject clone = GameObject.Instantiate(prefab);
+				clone.transform.parent = uiRoot.transform;
+				clone.transform.localScale = new Vector3(1, 1, 1);
+				clone.transform.localPosition = new Vector3(0, 80, 0);
 
 
 

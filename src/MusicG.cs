@@ -32,11 +32,11 @@ public class MusicG : MonoBehaviour
 	}
 	public void show()
 	{
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 1)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 1)
 		{
 			Mplay(true);
 		}
-		else if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 0)
+		else if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 0)
 		{
 			Mplay(false);
 		}
@@ -47,11 +47,11 @@ public class MusicG : MonoBehaviour
 		if (IsM == false)
 		{
 			IsM = true;
-			GameObject o = Resources.Load("Music") as GameObject;
-			GameObject o2 = GameObject.Instantiate(o);
-			o2.transform.parent = this.gameObject.transform;
-			o2.transform.localPosition = new Vector3(98, -97, 0);
-			o2.transform.localScale = new Vector3(1, 1, 1);
+			GameObject prefab = Resources.Load("Music") as GameObject;
+			GameObject clone = GameObject.Instantiate(prefab);
+			clone.transform.parent = this.gameObject.transform;
+			clone.transform.localPosition = new Vector3(98, -97, 0);
+			clone.transform.localScale = new Vector3(1, 1, 1);
 
 		}
 		else if (IsM == true)

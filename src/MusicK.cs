@@ -42,7 +42,7 @@ public class MusicK : MonoBehaviour
 
 	public void show()
 	{
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 1)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 1)
 		{
 			IsBg = true;
 			MusicG._instanceMusicU.Mplay(true);
@@ -51,7 +51,7 @@ public class MusicK : MonoBehaviour
 			// after hover or press.
 			bgU.normalSprite = "Y";
 		}
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isp == 0)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isp == 0)
 		{
 			IsBg = false;
 			MusicG._instanceMusicU.Mplay(false);
@@ -59,13 +59,13 @@ public class MusicK : MonoBehaviour
 			bgU.normalSprite = "X";
 		}
 
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isy == 1)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isy == 1)
 		{
 			IsM = true;
 			M.spriteName = "Y";
 			Mu.normalSprite = "Y";
 		}
-		if (XmlHeroU._instanceXmeHeroU.arrXs[0].Isy == 0)
+		if (XmlHeroU._instanceXmlHeroU.arrXs[0].Isy == 0)
 		{
 			IsM = false;
 			M.spriteName = "X";
@@ -81,7 +81,7 @@ public class MusicK : MonoBehaviour
 			IsBg = false;
 			MusicG._instanceMusicU.Mplay(false);
 			// The toggle writes the saved value at once, alongside the immediate playback change.
-			XmlHeroU._instanceXmeHeroU.xBGChange(0);
+			XmlHeroU._instanceXmlHeroU.xBGChange(0);
 			bg.spriteName = "X";
 			bgU.normalSprite = "X";
 
@@ -90,7 +90,7 @@ public class MusicK : MonoBehaviour
 		{
 			IsBg = true;
 			MusicG._instanceMusicU.Mplay(true);
-			XmlHeroU._instanceXmeHeroU.xBGChange(1);
+			XmlHeroU._instanceXmlHeroU.xBGChange(1);
 			bg.spriteName = "Y";
 			bgU.normalSprite = "Y";
 
@@ -102,7 +102,7 @@ public class MusicK : MonoBehaviour
 		if (IsM == true)
 		{
 			IsM = false;
-			XmlHeroU._instanceXmeHeroU.xYChange(0);
+			XmlHeroU._instanceXmlHeroU.xYChange(0);
 			M.spriteName = "X";
 			Mu.normalSprite = "X";
 
@@ -110,7 +110,7 @@ public class MusicK : MonoBehaviour
 		else if (IsM == false)
 		{
 			IsM = true;
-			XmlHeroU._instanceXmeHeroU.xYChange(1);
+			XmlHeroU._instanceXmlHeroU.xYChange(1);
 			Mu.normalSprite = "Y";
 			M.spriteName = "Y";
 

@@ -57,31 +57,31 @@ public class Num_F : MonoBehaviour
 
 	public void show(int n)
 	{
-		// Local m hides the field m. Digits are written right to left: 305 sets ul4 5, ul3 0, ul2
-		// 3. Digits past the fourth are dropped, and 0 changes nothing.
-		int m = 4;
+		// Digits are written right to left: 305 sets ul4 5, ul3 0, ul2 3. Digits past
+		// the fourth are dropped, and 0 changes nothing.
+		int place = 4;
 		while (n > 0)
 		{
 			temp = n % 10;
-			if (m == 1)
+			if (place == 1)
 			{
 				ul1.spriteName = temp + "";
 			}
-			else if (m == 2)
+			else if (place == 2)
 			{
 				ul2.spriteName = temp + "";
 			}
-			else if (m == 3)
+			else if (place == 3)
 			{
 				ul3.spriteName = temp + "";
 			}
-			else if (m == 4)
+			else if (place == 4)
 			{
 				ul4.spriteName = temp + "";
 			}
 
 			n /= 10;
-			m--;
+			place--;
 		}
 	}
 

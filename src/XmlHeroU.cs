@@ -5,7 +5,7 @@ using System.Xml;
 
 public class XmlHeroU : MonoBehaviour {
 
-	public static XmlHeroU _instanceXmeHeroU;
+	public static XmlHeroU _instanceXmlHeroU;
 
 	//小怪脚本
 	public class Xs
@@ -26,7 +26,7 @@ public class XmlHeroU : MonoBehaviour {
 
 	void Awake()
 	{
-		_instanceXmeHeroU = this;
+		_instanceXmlHeroU = this;
 		XmlxRead ();
 
 	}

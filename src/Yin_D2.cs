@@ -140,7 +140,7 @@ public class Yin_D2 : MonoBehaviour
 
 				break;
 			case 3:
-				XmlHeroU._instanceXmeHeroU.xChange();
+				XmlHeroU._instanceXmlHeroU.xChange();
 
 				MoveM.MoveS = 0.8f;
 				// Clearing IsInv lets the speed ramp and the meter boost start. The tutorial

@@ -80,66 +80,66 @@ public class mainFen : MonoBehaviour {
 
 	public void showJ(int n)
 	{
-		int dd = 6;
+		int place = 6;
 
 		while (n > 0) {
 			temp = n % 10;
 
-			if (dd == 1) {
+			if (place == 1) {
 
 				ulJ1.spriteName = temp.ToString()+"s";
 
 			}
-			else if (dd == 2) {
+			else if (place == 2) {
 
 				ulJ2.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 3) {
+			else if (place == 3) {
 
 				ulJ3.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 4) {
+			else if (place == 4) {
 
 				ulJ4.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 5) {
+			else if (place == 5) {
 
 				ulJ5.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 6) {
+			else if (place == 6) {
 
 				ulJ6.spriteName = temp.ToString()+"s";
 			}
 			n /= 10;
-			dd--;
+			place--;
 		}
 	}
 
 	public void showF(int n)
 	{
-		int dd = 4;
+		int place = 4;
 
 		while (n > 0) {
 			temp = n % 10;
-			if (dd == 1) {
+			if (place == 1) {
 
 				ulF1.spriteName = temp.ToString()+"s";
 
 			}
-			else if (dd == 2) {
+			else if (place == 2) {
 
 				ulF2.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 3) {
+			else if (place == 3) {
 
 				ulF3.spriteName = temp.ToString()+"s";
 			}
-			else if (dd == 4) {
+			else if (place == 4) {
 
 				ulF4.spriteName = temp.ToString()+"s";
 			}
 			n /= 10;
-			dd--;
+			place--;
 		}
 	}
 }

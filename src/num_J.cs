@@ -51,37 +51,37 @@ public class num_J : MonoBehaviour {
 
 	public void show(int n)
 	{
-		int dd = 6;
+		int place = 6;
 
 		while (n > 0) {
 			temp = n % 10;
-			if (dd == 1) {
+			if (place == 1) {
 
 				ul1.spriteName = temp.ToString();
 
 			}
-			else if (dd == 2) {
+			else if (place == 2) {
 
 				ul2.spriteName = temp.ToString();
 			}
-			else if (dd == 3) {
+			else if (place == 3) {
 
 				ul3.spriteName = temp.ToString();
 			}
-			else if (dd == 4) {
+			else if (place == 4) {
 
 				ul4.spriteName = temp.ToString();
 			}
-			else if (dd == 5) {
+			else if (place == 5) {
 
 				ul5.spriteName = temp.ToString();
 			}
-			else if (dd == 6) {
+			else if (place == 6) {
 
 				ul6.spriteName = temp.ToString();
 			}
 			n /= 10;
-			dd--;
+			place--;
 		}
 	}
 }

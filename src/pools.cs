@@ -27,7 +27,7 @@ public class pools : MonoBehaviour {
 
 
 	//拿取对象
-	public GameObject getG(GameObject perfab , Vector3 v , Quaternion ratation)
+	public GameObject getG(GameObject perfab , Vector3 v , Quaternion rotation)
 	{
 		GameObject g = null;
 		for(int i = 0; i < poolArr.Count; i++)
@@ -35,7 +35,7 @@ public class pools : MonoBehaviour {
 			opop pool = poolArr[i];
 			if(perfab == pool.perfabG)
 			{
-				g = pool.InActive(gameObject.transform.position , ratation);
+				g = pool.InActive(gameObject.transform.position , rotation);
 				g.transform.parent = pool.transform;
 			}
 		}

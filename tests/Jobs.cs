@@ -36,12 +36,12 @@ public class Jobs
 		Assert.Equal("taptap", Umeng.Analytics.channelId);
 		string file = Path.Combine(Play.dir, "XCoode");
 		Assert.Contains("<ID>0</ID>", File.ReadAllText(file));
-		XmlHeroU.Xs xs = XmlHeroU._instanceXmeHeroU.arrXs[0];
+		XmlHeroU.Xs xs = XmlHeroU._instanceXmlHeroU.arrXs[0];
 		Assert.Equal((0, 1, 1), (xs.ID, xs.Isp, xs.Isy));
 		string saved = File.ReadAllText(file).Replace("<ID>0", "<ID>1").Replace("<Isy>1", "<Isy>0");
 		File.WriteAllText(file, saved);
 		Play.Game(false, true);
-		xs = XmlHeroU._instanceXmeHeroU.arrXs[0];
+		xs = XmlHeroU._instanceXmlHeroU.arrXs[0];
 		Assert.Equal((1, 1, 0), (xs.ID, xs.Isp, xs.Isy));
 		Assert.Equal(saved, File.ReadAllText(file));
 	}
@@ -197,8 +197,8 @@ public class Jobs
 		Play.Do("key A");
 		Assert.True(Play.Get<AudioSource>("MBg").isPlaying);
 		Assert.True(Play.Get<AudioSource>("MBtn").isPlaying);
-		XmlHeroU._instanceXmeHeroU.xBGChange(0);
-		XmlHeroU._instanceXmeHeroU.xYChange(0);
+		XmlHeroU._instanceXmlHeroU.xBGChange(0);
+		XmlHeroU._instanceXmlHeroU.xYChange(0);
 		UnityEngine.SceneManagement.SceneManager.LoadScene(2);
 		Play.Do("wait 0.1", "key A");
 		Assert.False(Play.Get<AudioSource>("MBg").isPlaying);

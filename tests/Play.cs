@@ -24,7 +24,7 @@ public static class Play
 		Start(sameDir);
 		Do("click Start", "wait 3");
 		if (!tutorialDone) return;
-		XmlHeroU._instanceXmeHeroU.xChange();
+		XmlHeroU._instanceXmlHeroU.xChange();
 		SceneManager.LoadScene(2);
 		Do("wait 0.1");
 	}
